@@ -77,14 +77,13 @@ namespace Sun_Off.Tests
 			return box.Text + ": " + box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box);
 		}
 
-		string WaitForLog(string text)
+		void WaitForLog(string text)
 		{
 			string file = Path.Combine(logDir, "off-stubs.log");
 			for (int i = 0; i < 100; i++)
 			{
-				string log = File.Exists(file) ? File.ReadAllText(file) : "";
-				if (log.Contains(text))
-					return log;
+				if (File.Exists(file) && File.ReadAllText(file).Contains(text))
+					return;
 				Thread.Sleep(100);
 			}
 			throw new Exception("not in the log: " + text);
