@@ -314,8 +314,8 @@ namespace Sun_Off
 	
 		#region 서브루틴
 		/// <summary>
-		/// Runs arg2 as one command line inside the program at arg1. Any failure to start it comes
-		/// out of here as an exception for the caller to catch.
+		/// Runs arg2 as one command line inside the program at arg1. Any failure to start it, and any
+		/// error output of the command, comes out of here as an exception for the caller to catch.
 		/// </summary>
 		private void Click_System(string arg1, string arg2)
 		{
@@ -345,6 +345,16 @@ namespace Sun_Off
 			// lets cmd reach end of input and exit after running it.
 			sW.WriteLine(arg2); 
 			sW.Close();        
+
+			// Reading both outputs to their end waits for cmd to exit, and then frees its handles.
+			sR.ReadToEnd();
+			string strError = sRerr.ReadToEnd();
+			sR.Close();
+			sRerr.Close();
+			p.Close();
+
+			if (strError.Length > 0)
+				throw new Exception(strError);
 		}
 
 		/// <summary>
@@ -479,24 +489,28 @@ namespace Sun_Off
 			// Opened modal with this form as owner, so the main window waits until it is closed.
 			Map frmMap = new Map();
 			frmMap.ShowDialog(this);
+			frmMap.Dispose();
 		}
 
 		private void button_church_Click(object sender, System.EventArgs e)
 		{
 			Church frmChurch = new Church();
 			frmChurch.ShowDialog(this);
+			frmChurch.Dispose();
 		}
 
 		private void button_church_youth_Click(object sender, System.EventArgs e)
 		{
 			Church_Youth frmChurchYouth = new Church_Youth();
 			frmChurchYouth.ShowDialog(this);
+			frmChurchYouth.Dispose();
 		}
 
 		private void button_church_english_Click(object sender, System.EventArgs e)
 		{
 			Church_English frmChurchEnglish = new Church_English();
 			frmChurchEnglish.ShowDialog(this);
+			frmChurchEnglish.Dispose();
 		}
 
 		private void label_church_Click(object sender, System.EventArgs e)
