@@ -314,14 +314,15 @@ namespace Sun_Off
 	
 		#region 서브루틴
 		/// <summary>
-		/// Runs arg2 as one command line inside the program at arg1. Any failure to start it, and any
-		/// error output of the command, comes out of here as an exception for the caller to catch.
+		/// Runs strCommand as one command line inside the program at strFileName. Any failure to
+		/// start it, and any error output of the command, comes out of here as an exception for the
+		/// caller to catch.
 		/// </summary>
-		private void Click_System(string arg1, string arg2)
+		private void Click_System(string strFileName, string strCommand)
 		{
 			System.Diagnostics.Process p = new System.Diagnostics.Process();
 
-			System.Diagnostics.ProcessStartInfo psi = new System.Diagnostics.ProcessStartInfo(arg1);
+			System.Diagnostics.ProcessStartInfo psi = new System.Diagnostics.ProcessStartInfo(strFileName);
 			// Redirecting the standard streams needs UseShellExecute off, and CreateNoWindow keeps
 			// the console from showing.
 			psi.UseShellExecute = false;
@@ -343,7 +344,7 @@ namespace Sun_Off
 
 			// The command line goes to cmd.exe on its standard input, and closing the input then
 			// lets cmd reach end of input and exit after running it.
-			sW.WriteLine(arg2); 
+			sW.WriteLine(strCommand); 
 			sW.Close();        
 
 			// Reading both outputs to their end waits for cmd to exit, and then frees its handles.
@@ -378,12 +379,12 @@ namespace Sun_Off
 				// The paths assume Windows is installed in c:\windows. Elsewhere the start fails
 				// and the catch shows the error box, whose text says the tool works only with the
 				// default Windows setup.
-				string arg1 = "c:\\windows\\system32\\cmd.exe";
+				string strFileName = "c:\\windows\\system32\\cmd.exe";
 				// -s shuts down, -f forces running programs to close, and -t gives the delay in
 				// seconds, here 0 for at once.
-				string arg2 = "c:\\windows\\system32\\shutdown.exe -s -f -t 0";
+				string strCommand = "c:\\windows\\system32\\shutdown.exe -s -f -t 0";
 
-				Click_System(arg1, arg2);
+				Click_System(strFileName, strCommand);
 			}
 			catch
 			{
@@ -395,12 +396,12 @@ namespace Sun_Off
 		{
 			try
 			{
-				string arg1 = "c:\\windows\\system32\\cmd.exe";
+				string strFileName = "c:\\windows\\system32\\cmd.exe";
 				// 30 minutes is 30 × 60 = 1800 seconds. The other buttons follow the same rule,
 				// for example 180 × 60 = 10800.
-				string arg2 = "c:\\windows\\system32\\shutdown.exe -s -f -t 1800";
+				string strCommand = "c:\\windows\\system32\\shutdown.exe -s -f -t 1800";
 
-				Click_System(arg1, arg2);
+				Click_System(strFileName, strCommand);
 			}
 			catch
 			{
@@ -412,10 +413,10 @@ namespace Sun_Off
 		{
 			try
 			{
-				string arg1 = "c:\\windows\\system32\\cmd.exe";
-				string arg2 = "c:\\windows\\system32\\shutdown.exe -s -f -t 3600";
+				string strFileName = "c:\\windows\\system32\\cmd.exe";
+				string strCommand = "c:\\windows\\system32\\shutdown.exe -s -f -t 3600";
 
-				Click_System(arg1, arg2);
+				Click_System(strFileName, strCommand);
 			}
 			catch
 			{
@@ -427,10 +428,10 @@ namespace Sun_Off
 		{
 			try
 			{
-				string arg1 = "c:\\windows\\system32\\cmd.exe";
-				string arg2 = "c:\\windows\\system32\\shutdown.exe -s -f -t 5400";
+				string strFileName = "c:\\windows\\system32\\cmd.exe";
+				string strCommand = "c:\\windows\\system32\\shutdown.exe -s -f -t 5400";
 
-				Click_System(arg1, arg2);
+				Click_System(strFileName, strCommand);
 			}
 			catch
 			{
@@ -442,10 +443,10 @@ namespace Sun_Off
 		{
 			try
 			{
-				string arg1 = "c:\\windows\\system32\\cmd.exe";
-				string arg2 = "c:\\windows\\system32\\shutdown.exe -s -f -t 7200";
+				string strFileName = "c:\\windows\\system32\\cmd.exe";
+				string strCommand = "c:\\windows\\system32\\shutdown.exe -s -f -t 7200";
 
-				Click_System(arg1, arg2);
+				Click_System(strFileName, strCommand);
 			}
 			catch
 			{
@@ -457,10 +458,10 @@ namespace Sun_Off
 		{
 			try
 			{
-				string arg1 = "c:\\windows\\system32\\cmd.exe";
-				string arg2 = "c:\\windows\\system32\\shutdown.exe -s -f -t 10800";
+				string strFileName = "c:\\windows\\system32\\cmd.exe";
+				string strCommand = "c:\\windows\\system32\\shutdown.exe -s -f -t 10800";
 
-				Click_System(arg1, arg2);
+				Click_System(strFileName, strCommand);
 			}
 			catch
 			{
@@ -472,11 +473,11 @@ namespace Sun_Off
 		{
 			try
 			{
-				string arg1 = "c:\\windows\\system32\\cmd.exe";
+				string strFileName = "c:\\windows\\system32\\cmd.exe";
 				// -a cancels a shutdown that is still counting down.
-				string arg2 = "c:\\windows\\system32\\shutdown.exe -a";
+				string strCommand = "c:\\windows\\system32\\shutdown.exe -a";
 
-				Click_System(arg1, arg2);
+				Click_System(strFileName, strCommand);
 			}
 			catch
 			{
